@@ -1,0 +1,7 @@
+using FluentValidation;
+
+namespace BackupClient.Core.Jobs.Schedules;
+
+public class NoScheduleValidator : AbstractValidator<NoSchedule>
+{
+}

@@ -1,0 +1,16 @@
+namespace BackupClient.Core.Jobs.Settings
+{
+    using BackupClient.Core.Jobs.Helpers;
+
+    using FluentValidation;
+    using FluentValidation.Validators;
+
+    public class AuthenticationValidator : AbstractValidator<Authentication>
+    {
+        public AuthenticationValidator(IJobHelper jobHelper)
+        {
+            DefaultValidatorExtensions.NotEmpty(this.RuleFor(x => x.UserName)).MaximumLength(50);
+            this.RuleFor(x => x.Password).MaximumLength(256).SetValidator(new AuthenticationPasswordValidator<Authentication>(jobHelper));
+        }
+    }
+}

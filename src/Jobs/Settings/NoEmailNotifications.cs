@@ -1,0 +1,7 @@
+namespace BackupClient.Core.Jobs.Settings
+{
+    public class NoEmailNotifications : BaseEmailSettings
+    {
+        public const string OdataType = "#Email.NoEmailNotifications";
+    }
+}
