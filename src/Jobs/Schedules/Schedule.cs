@@ -15,7 +15,7 @@ namespace BackupClient.Core.Jobs.Schedules;
 [KnownType(typeof(MinuteSchedule))]
 [KnownType(typeof(WeeklySchedule))]
 [KnownType(typeof(MonthlySchedule))]
-[JsonConverter(typeof(OdataTypeJsonInheritanceConverter))]
+[Newtonsoft.Json.JsonConverter(typeof(OdataTypeJsonInheritanceConverter))]
 [JsonInheritance("#Schedules.NoSchedule", typeof(NoSchedule))]
 [JsonInheritance("#Schedules.OneTimeSchedule", typeof(OneTimeSchedule))]
 [JsonInheritance("#Schedules.DailySchedule", typeof(DailySchedule))]

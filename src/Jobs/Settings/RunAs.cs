@@ -8,7 +8,7 @@ namespace BackupClient.Core.Jobs.Settings;
 
 [KnownType(typeof(RunAsLoggedInUser))]
 [KnownType(typeof(RunAsUser))]
-[JsonConverter(typeof(OdataTypeJsonInheritanceConverter))]
+[Newtonsoft.Json.JsonConverter(typeof(OdataTypeJsonInheritanceConverter))]
 [JsonInheritance("#RunAs.RunAsLoggedInUser", typeof(RunAsLoggedInUser))]
 [JsonInheritance("#RunAs.RunAsUser", typeof(RunAsUser))]
 [JsonPolymorphic]

@@ -1,0 +1,6 @@
+namespace BackupClient.Core.Attributes;
+
+[AttributeUsage(AttributeTargets.Property)]
+public class SerializeAsNullValueAttribute : Attribute
+{
+}

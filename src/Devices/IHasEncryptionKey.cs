@@ -1,0 +1,6 @@
+namespace BackupClient.Core.Devices;
+
+public interface IHasEncryptionKey
+{
+    string EncryptionKey { get; }
+}

@@ -1,0 +1,7 @@
+namespace BackupClient.Core.Jobs
+{
+    public class BackupSourceSelection
+    {
+        public string Path { get; set; }
+    }
+}

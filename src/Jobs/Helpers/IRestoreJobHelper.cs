@@ -1,0 +1,5 @@
+namespace BackupClient.Core.Jobs.Helpers;
+
+public interface IRestoreJobHelper : IJobHelper
+{
+}

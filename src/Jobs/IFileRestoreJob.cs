@@ -1,0 +1,6 @@
+namespace BackupClient.Core.Jobs
+{
+    public interface IFileRestoreJob : IJob
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace BackupClient.Core.Jobs.Schedules;
+
+[Flags]
+public enum DaysOfWeek
+{
+    None = 0,
+    Sunday = 1,
+    Monday = 2,
+    Tuesday = 4,
+    Wednesday = 8,
+    Thursday = 16,
+    Friday = 32,
+    Saturday = 64
+}

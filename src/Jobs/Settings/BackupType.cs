@@ -1,0 +1,6 @@
+namespace BackupClient.Core.Jobs.Settings;
+
+public enum BackupType
+{
+    Full
+}

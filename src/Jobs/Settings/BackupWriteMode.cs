@@ -1,0 +1,7 @@
+namespace BackupClient.Core.Jobs.Settings;
+
+public enum BackupWriteMode
+{
+    Append,
+    Overwrite
+}

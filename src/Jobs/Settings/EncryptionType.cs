@@ -1,0 +1,7 @@
+namespace BackupClient.Core.Jobs.Settings;
+
+public enum EncryptionType
+{
+    None,
+    Aes256
+}

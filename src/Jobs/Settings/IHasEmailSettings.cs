@@ -1,0 +1,6 @@
+namespace BackupClient.Core.Jobs.Settings;
+
+public interface IHasEmailSettings
+{
+    BaseEmailSettings Email { get; set; }
+}

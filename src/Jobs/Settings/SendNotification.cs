@@ -1,0 +1,5 @@
+namespace BackupClient.Core.Jobs.Settings;
+
+public enum SendNotification
+{
+}

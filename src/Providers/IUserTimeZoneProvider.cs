@@ -1,0 +1,6 @@
+namespace BackupClient.Core.Providers;
+
+public interface IUserTimeZoneProvider
+{
+    TimeZoneInfo UserTimeZoneInfo { get; }
+}
