@@ -9,7 +9,7 @@ public static class ValidationExtensions
 
     public static bool IsTextValid(this string inputText)
     {
-        return !inputText.Any(
+        return inputText.All(
             x =>
                 char.IsWhiteSpace(x) || char.IsLetterOrDigit(x)
                 || CharUnicodeInfo.GetUnicodeCategory(x) == UnicodeCategory.NonSpacingMark);
