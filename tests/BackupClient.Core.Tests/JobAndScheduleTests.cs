@@ -36,7 +36,7 @@ public class JobAndScheduleTests
 
     [Theory]
     [InlineData(typeof(NoSchedule), typeof(NoScheduleValidator))]
-    [InlineData(typeof(OneTimeSchedule), typeof(CommonScheduleValidator<OneTimeSchedule>))]
+    [InlineData(typeof(OneTimeSchedule), typeof(OneTimeScheduleValidator))]
     [InlineData(typeof(MinuteSchedule), typeof(MinuteScheduleValidator))]
     [InlineData(typeof(HourlySchedule), typeof(HourlyScheduleValidator))]
     [InlineData(typeof(DailySchedule), typeof(DailyScheduleValidator))]

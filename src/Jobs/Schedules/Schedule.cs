@@ -38,7 +38,7 @@ public abstract class Schedule
         return schedule switch
         {
             NoSchedule _ => new NoScheduleValidator(),
-            OneTimeSchedule _ => new CommonScheduleValidator<OneTimeSchedule>(userTimeZoneProvider),
+            OneTimeSchedule _ => new OneTimeScheduleValidator(userTimeZoneProvider),
             MinuteSchedule _ => new MinuteScheduleValidator(userTimeZoneProvider),
             HourlySchedule _ => new HourlyScheduleValidator(userTimeZoneProvider),
             DailySchedule _ => new DailyScheduleValidator(userTimeZoneProvider),
