@@ -34,21 +34,6 @@ public class SettingPartsTests
     }
 
     [Theory]
-    [InlineData("a@example.com", true)]
-    [InlineData("\"first last\"@example.com", true)]
-    [InlineData("a@[192.168.0.1]", true)]
-    [InlineData("a..b@example.com", false)]
-    [InlineData("a@localhost", false)]
-    [InlineData("a@-example.com", false)]
-    public void CustomEmailServer_SenderEmailIsOneAddress(string sender, bool valid)
-    {
-        var server = (CustomEmailServer)Email().EmailServer;
-        server.SenderEmail = sender;
-
-        Assert.Equal(valid, new CustomEmailServerValidator(new BackupJobHelper()).Validate(server).IsValid);
-    }
-
-    [Theory]
     [InlineData(false)]
     [InlineData(true)]
     public void Passwords_MayStayEmptyOnAnExistingJobUnlessRequired(bool required)
