@@ -5,7 +5,6 @@ using BackupClient.Core.Helpers.Extensions;
 using BackupClient.Core.Jobs.Settings;
 using BackupClient.Core.Validation;
 using BackupClient.Shared.Validation;
-using ValidationExtensions = BackupClient.Core.Helpers.Extensions.ValidationExtensions;
 
 namespace BackupClient.Core.Tests;
 
