@@ -11,7 +11,7 @@ namespace BackupClient.Core.Common
             Regex.IsMatch(path, @"^(\*.\*|\*.\d+|\*|\d+|\d+.\*|\d+.\d+)$");
 
         public static bool IsValidDriveLetterPath(this string path) =>
-            Regex.IsMatch(path, @"^[A-z]:$");
+            Regex.IsMatch(path, @"^[A-Za-z]:$");
 
         public static bool IsValidWindowsOrNetworkPath(this string path, bool supportCustomPathVariables = true)
         {

@@ -26,12 +26,16 @@ public class SettingsTests
             new[] { "BackupEmptyFolders", "EncryptionKey", "Retention" },
             FailingProperties(settings, new BackupJobHelper { Destination = Destination.Cloud, DeviceEncryption = EncryptionType.Aes256 }));
         Assert.Empty(FailingProperties(new BackupSettings(), new BackupJobHelper { Destination = Destination.Local }));
+        Assert.Empty(FailingProperties(
+            new BackupSettings { Compression = true, BackupEmptyFolders = false, Verification = BackupVerifyMode.None, Encryption = EncryptionType.Aes256, EncryptionKey = "" },
+            new BackupJobHelper { Destination = Destination.Cloud, DeviceEncryption = EncryptionType.Aes256 }));
     }
 
     [Theory]
     [InlineData(EncryptionType.Aes256, null, true, false, false)]
     [InlineData(EncryptionType.Aes256, null, false, false, true)]
     [InlineData(EncryptionType.Aes256, null, false, true, false)]
+    [InlineData(EncryptionType.Aes256, "", false, false, true)]
     [InlineData(EncryptionType.Aes256, "1234567", true, false, false)]
     [InlineData(EncryptionType.Aes256, "12345678", true, false, true)]
     [InlineData(EncryptionType.Aes256, "12345678901234567890", true, false, true)]

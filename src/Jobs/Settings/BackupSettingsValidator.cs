@@ -114,7 +114,7 @@ namespace BackupClient.Core.Jobs.Settings
                 .EqualWhenDestinationIsAnAmazonS3CompatibleDevice(EncryptionType.None, jobHelper)
                 .EqualWhenDestinationIsALocalStorageDevice(EncryptionType.None, jobHelper);
 
-            // MinimumLength(8) applies only when Encryption is not None, because
+            // MinimumLength(8) applies only when Encryption is not None and a key is given, because
             // ApplyConditionTo.CurrentValidator limits the condition to that one validator.
             // MaximumLength(20) always applies, and EncryptionKeyValidator then adds the new-job
             // requirement. Example: a 5-character key with encryption on fails the minimum, and a
@@ -123,7 +123,7 @@ namespace BackupClient.Core.Jobs.Settings
                 .EmptyWhenEncryptionTypeIsNoneOrDestinationIsACloudDevice(jobHelper)
                 .NotEmptyWhenEncryptionTypeIsNotNoneAndDestinationIsNotACloudDevice(jobHelper)
                 .MinimumLength(8)
-                .When(x => x.Encryption != EncryptionType.None, ApplyConditionTo.CurrentValidator)
+                .When(x => x.Encryption != EncryptionType.None && !string.IsNullOrEmpty(x.EncryptionKey), ApplyConditionTo.CurrentValidator)
                 .MaximumLength(20)
                 .SetValidator(new EncryptionKeyValidator<string>(jobHelper));
 
