@@ -11,14 +11,9 @@ namespace BackupClient.Core.Jobs
     {
         public JobValidator()
         {
-            DefaultValidatorOptions.When(
-                DefaultValidatorExtensions.NotEmpty(RuleFor(x => x.JobName)).MaximumLength(50),
-                x => !(x is IFileRestoreJob));
-            DefaultValidatorOptions.WithMessage(
-                DefaultValidatorExtensions.Must(
-                    DefaultValidatorOptions.Cascade(RuleFor(x => x.Selections), CascadeMode.Stop).NotNull(),
-                    coll => coll.Count > 0),
-                SharedResources.The_field__Selections__must_contain_at_least_one_item_).SetValidator(new UniqueSelectionPathValidator<T>());
+            RuleFor(x => x.JobName).NotEmpty().MaximumLength(50).When(x => !(x is IFileRestoreJob));
+            RuleFor(x => x.Selections).Cascade(CascadeMode.Stop).NotNull().Must(coll => coll.Count > 0)
+                .WithMessage(SharedResources.The_field__Selections__must_contain_at_least_one_item_).SetValidator(new UniqueSelectionPathValidator<T>());
             RuleForEach(x => x.Selections).SetValidator(new BackupSourceSelectionValidator());
         }
     }

@@ -7,16 +7,14 @@ namespace BackupClient.Core.Jobs.Settings
     {
         public ArchiveStorageSettingValidator()
         {
-            DefaultValidatorOptions.When(
-                DefaultValidatorExtensions.SetInheritanceValidator(
-                    this.RuleFor(x => x.Retention),
+            this.RuleFor(x => x.Retention).SetInheritanceValidator(
                     x =>
                     {
                         x.Add(new RetentionWithYearsValidator());
                         x.Add(new RetentionWithMonthsValidator());
                         x.Add(new RetentionWithDaysValidator());
-                    }),
-                x => x.Retention != null && !(x.Retention is InfiniteRetention));
+                    })
+                .When(x => x.Retention != null && !(x.Retention is InfiniteRetention));
         }
     }
 }

@@ -7,9 +7,8 @@ namespace BackupClient.Core.Jobs.Settings
     {
         public ArchiveStorageValidator()
         {
-            DefaultValidatorOptions.When(
-                RuleFor(x => x.Settings).SetValidator(new ArchiveStorageSettingValidator()),
-                x => x.Settings != null);
+            RuleFor(x => x.Settings).SetValidator(new ArchiveStorageSettingValidator())
+                .When(x => x.Settings != null);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace BackupClient.Core.Jobs.Settings
     {
         public AuthenticationValidator(IJobHelper jobHelper)
         {
-            DefaultValidatorExtensions.NotEmpty(this.RuleFor(x => x.UserName)).MaximumLength(50);
+            this.RuleFor(x => x.UserName).NotEmpty().MaximumLength(50);
             this.RuleFor(x => x.Password).MaximumLength(256).SetValidator(new AuthenticationPasswordValidator<Authentication>(jobHelper));
         }
     }
