@@ -11,7 +11,7 @@ public class DailyScheduleValidator : AbstractValidator<DailySchedule>
     {
         Include(new CommonScheduleValidator<DailySchedule>(userTimeZoneProvider));
 
-        RuleFor(x => x.IntervalInDays).InclusiveBetween(1, 999);
+        RuleFor(x => x.IntervalInDays).InclusiveBetween(DailySchedule.MinimumInterval, DailySchedule.MaximumInterval);
         RuleFor(x => x.DaysOfTheWeek)
             .NotEqual(DaysOfWeek.None)
             .WithMessage(SharedResources.The_field__DaysOfTheWeek__must_contain_at_least_one_item_)

@@ -9,6 +9,6 @@ public class HourlyScheduleValidator : AbstractValidator<HourlySchedule>
     public HourlyScheduleValidator(IUserTimeZoneProvider userTimeZoneProvider)
     {
         Include(new CommonScheduleValidator<HourlySchedule>(userTimeZoneProvider));
-        RuleFor(x => x.IntervalInHours).InclusiveBetween(1, 23);
+        RuleFor(x => x.IntervalInHours).InclusiveBetween(HourlySchedule.MinimumInterval, HourlySchedule.MaximumInterval);
     }
 }

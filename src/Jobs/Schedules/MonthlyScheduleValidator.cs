@@ -10,7 +10,7 @@ public class MonthlyScheduleValidator : AbstractValidator<MonthlySchedule>
     {
         Include(new CommonScheduleValidator<MonthlySchedule>(userTimeZoneProvider));
 
-        RuleFor(x => x.IntervalInMonths).InclusiveBetween(1, 12);
-        RuleFor(x => x.DayOfMonth).InclusiveBetween(1, 31);
+        RuleFor(x => x.IntervalInMonths).InclusiveBetween(MonthlySchedule.MinimumInterval, MonthlySchedule.MaximumInterval);
+        RuleFor(x => x.DayOfMonth).InclusiveBetween(MonthlySchedule.MinimumDayOfMonth, MonthlySchedule.MaximumDayOfMonth);
     }
 }

@@ -9,6 +9,6 @@ public class WeeklyScheduleValidator : AbstractValidator<WeeklySchedule>
     public WeeklyScheduleValidator(IUserTimeZoneProvider userTimeZoneProvider)
     {
         Include(new CommonScheduleValidator<WeeklySchedule>(userTimeZoneProvider));
-        RuleFor(x => x.IntervalInWeeks).InclusiveBetween(1, 52);
+        RuleFor(x => x.IntervalInWeeks).InclusiveBetween(WeeklySchedule.MinimumInterval, WeeklySchedule.MaximumInterval);
     }
 }
