@@ -29,8 +29,7 @@ namespace BackupClient.Core.Common
             else if (!localPath.StartsWith(@"\\", System.StringComparison.Ordinal) && localPath.IndexOf(@"\\", System.StringComparison.Ordinal) >= 0 && !Regex.IsMatch(localPath, driveLetterExpn))
             {
                 var pos = localPath.IndexOf(@"\\", System.StringComparison.Ordinal);
-                var leng = localPath.Length - pos;
-                localPath = localPath.Substring(pos, leng);
+                localPath = localPath.Substring(pos);
             }
 
             if (supportCustomPathVariables)

@@ -9,11 +9,11 @@ public static class CustomAttributeHelper
     public static MemberInfo GetExpressionMember<T>(Expression<Func<T>> accessor)
     {
         var body = accessor.Body;
-        if (body is UnaryExpression unraryExpression
-            && unraryExpression.NodeType == ExpressionType.Convert
-            && unraryExpression.Type == typeof(object))
+        if (body is UnaryExpression unaryExpression
+            && unaryExpression.NodeType == ExpressionType.Convert
+            && unaryExpression.Type == typeof(object))
         {
-            body = unraryExpression.Operand;
+            body = unaryExpression.Operand;
         }
 
         if (body is not MemberExpression memberExpression)

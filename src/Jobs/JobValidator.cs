@@ -24,9 +24,9 @@ namespace BackupClient.Core.Jobs
 
         public bool IsValid(ValidationContext<T> context, IList<BackupSourceSelection> value)
         {
-            var duplicateCount = value.Select(x => x.Path).Distinct().Count();
+            var distinctCount = value.Select(x => x.Path).Distinct().Count();
             var originalCount = value.Count();
-            if (duplicateCount != originalCount)
+            if (distinctCount != originalCount)
             {
                 return false;
             }

@@ -23,7 +23,7 @@ namespace BackupClient.Core.Jobs.Settings
             RuleFor(x => x.NetworkCredentialsDomain) // Domain
             .MaximumLength(50)
                 .OverridePropertyName(x => x.NetworkCredentialsDomainUserName)
-                .WithName(x => nameof(BackupSettings.NetworkCredentialsDomain).SplitPascalCase()); ;
+                .WithName(x => nameof(BackupSettings.NetworkCredentialsDomain).SplitPascalCase());
 
             // Domain and user name both report failures under NetworkCredentialsDomainUserName, so
             // both errors attach to the combined field while WithName keeps each one's own display
@@ -31,7 +31,7 @@ namespace BackupClient.Core.Jobs.Settings
             RuleFor(x => x.NetworkCredentialsUserName) // UserName
             .MaximumLength(50)
                 .OverridePropertyName(x => x.NetworkCredentialsDomainUserName)
-                .WithName(x => nameof(BackupSettings.NetworkCredentialsUserName).SplitPascalCase()); ;
+                .WithName(x => nameof(BackupSettings.NetworkCredentialsUserName).SplitPascalCase());
 
             // With CascadeMode.Stop, a non-empty value on a local device fails the emptiness check
             // and MaximumLength is not run, so only one error is reported.

@@ -22,7 +22,7 @@ namespace BackupClient.Core.Jobs.Settings
             string[] emailArray = value.Split(';');
 
             for (int i = 0; i < emailArray.Length; i++) {
-                if (EmailValidator.Validate(emailArray[i].ToString().Trim()) == false) {
+                if (EmailValidator.Validate(emailArray[i].Trim()) == false) {
                     return false; // Found an invalid email address.
                 }
             }
