@@ -24,12 +24,12 @@ public class CommonScheduleValidator<T> : AbstractValidator<T>
             RuleFor(x => x.StartDateTime)
                 .InclusiveBetween(CommonSchedule.MinimumStartDateTime, CommonSchedule.MaximumStartDateTime)
                 .WithMessage(
-                    _ => string.Format(
+                    x => string.Format(
                         CultureInfo.CurrentCulture,
                         startDateTimeMessageTemplate,
                         localMinimumStartDateTime,
                         localMaximumStartDateTime,
-                        TimeZoneInfo.ConvertTimeFromUtc(_.StartDateTime, userTimeZoneInfo)));
+                        TimeZoneInfo.ConvertTimeFromUtc(x.StartDateTime, userTimeZoneInfo)));
         }
 
         RuleFor(x => x.MaximumRuntimeInMinutes).InclusiveBetween(1, CommonSchedule.MaximumRuntimeMinutes);
